@@ -57,7 +57,7 @@ public class Program
 
 	static void send (string message)
 	{
-		foreach (MonoBehaviour script in scripts.ToList ())
+		foreach (MonoBehaviour script in scripts)
 		{
 			script.GetType ().GetMethod (message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke (script, null);
 		}
