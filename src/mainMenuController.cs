@@ -75,7 +75,7 @@ public class mainMenuController : MonoBehaviour
 			totalCoins1 = PlayerPrefs.GetFloat ("TotalCoins");
 			totalCoins1 += 1000f;
 			PlayerPrefs.SetFloat ("TotalCoins", totalCoins1);
-			totalCoinsText.text = totalCoins1.ToString ();
+			totalCoinsText.text = string.Empty + totalCoins1;
 		}
 
 		if (Input.GetKeyDown (KeyCode.E)) 
@@ -167,7 +167,7 @@ public class mainMenuController : MonoBehaviour
 		//Attach to UI Button
 
 		totalCoins1 = PlayerPrefs.GetFloat ("TotalCoins");
-		totalCoinsText.text = totalCoins1.ToString ();
+		totalCoinsText.text = string.Empty + totalCoins1;
 		PlayerPrefs.SetFloat ("TotalCoins", totalCoins1);
 
 		switch (counter) 
@@ -230,7 +230,7 @@ public class mainMenuController : MonoBehaviour
 					// For example, 12500 coins leaves 2500.
 					totalCoins1 = totalCoins1 - 10000.0f;
 					PlayerPrefs.SetFloat ("TotalCoins", totalCoins1);
-					totalCoinsText.text = totalCoins1.ToString ();
+					totalCoinsText.text = string.Empty + totalCoins1;
 
 
 					PlayerPrefs.SetInt ("selectCar", 1);
