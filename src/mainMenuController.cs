@@ -170,6 +170,9 @@ public class mainMenuController : MonoBehaviour
 		totalCoinsText.text = string.Empty + totalCoins1;
 		PlayerPrefs.SetFloat ("TotalCoins", totalCoins1);
 
+		//check for the Car it has been set to
+		int i = PlayerPrefs.GetInt ("selectCar");
+
 		switch (counter) 
 		{
 
